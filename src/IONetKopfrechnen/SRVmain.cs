@@ -329,7 +329,7 @@ namespace IONetKopfrechnen
 		{
 			using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.IP))
 			{
-			  socket.Connect("8.8.8.8", 65530);
+			  socket.Connect(Environment.GetEnvironmentVariable("KOPFRECHNEN_ZIEL_IP") ?? "8.8.8.8", 65530);
 			  IPEndPoint endPoint = socket.LocalEndPoint as IPEndPoint;
 			  return endPoint.Address.ToString();
 			}
