@@ -276,7 +276,7 @@ namespace IONetKopfrechnen
 			while (Klappts==true) {
 				try {
 					byte[] Buffer = new byte[1024];
-					derKlientenSocket.Receive(Buffer);
+					if (derKlientenSocket.Receive(Buffer) == 0) { derKlientenSocket.Close(); continue; } // Gegenseite hat getrennt
 					Puffer = Encoding.UTF8.GetString(Buffer).Trim(new char[] {'\n', '\r', '\0'});
 					FeedBacker.FeedBack("REC. (" + derNeueKlient.derSpielerName + "): " + Puffer, FeedBacker.ZeitStempel.Uhrzeit);
 				} catch {

@@ -114,11 +114,11 @@ namespace IONetKopfrechnenSRV
 			}
 			
 			
-			// TypNullenDran is not copied here, unlike in Button1Click.
 			IONetKopfrechnen.AufgabenMacher.Schwierigkeit=(int)nSchwierigkeit.Value;
 			IONetKopfrechnen.AufgabenMacher.TypBrueche = cBrueche.Checked;
 			IONetKopfrechnen.AufgabenMacher.TypNegative= cNegative.Checked;
 			IONetKopfrechnen.AufgabenMacher.TypDezimalzahlen = cDezimalzahlen.Checked;
+			IONetKopfrechnen.AufgabenMacher.TypNullenDran = cNullenDran.Checked;
 			
 			//Bild zuordnen
 			IONetKopfrechnen.EinzelSpieler.dasBild=dasBild;

@@ -1,11 +1,17 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using IONetKopfrechnen;
 using IONetKopfrechnenSRV;
 using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -34,6 +40,7 @@ namespace IONetKopfrechnen.Tests
 			if (!Gezeigt.WaitOne(60000)) throw new TimeoutException("Das Fenster erscheint nicht.");
 			// Der Thread, der auf Anmeldungen wartet, soll das Ende des Testlaufs nicht aufhalten
 			SRVmain.Verbinder.IsBackground = true;
+			Warte(() => IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(E => E.Port == SRVmain.listenport), "Server hört auf Port 13131");
 		}
 		
 		public T Teil<T>(string Name) where T : Control
@@ -56,6 +63,17 @@ namespace IONetKopfrechnen.Tests
 		}
 	}
 	
+	/// <summary>
+	/// Ordnet die Tests einer Klasse nach ihrem Namen.
+	/// </summary>
+	public class NachName : ITestCaseOrderer
+	{
+		public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> Faelle) where T : ITestCase
+		{
+			return Faelle.OrderBy(Fall => Fall.TestMethod.Method.Name);
+		}
+	}
+	
 	[CollectionDefinition("Fenster")]
 	public class FensterSammlung : ICollectionFixture<Fenster> {}
 	
@@ -73,7 +91,7 @@ namespace IONetKopfrechnen.Tests
 			C.GetStream().Write(B, 0, B.Length);
 		}
 		
-		public string Warte(string Erwartet, int ms = 20000)
+		public string Warte(string Erwartet, int ms = 20000, int Anzahl = 1)
 		{
 			Fenster.Warte(() => {
 				while (C.Available > 0)
@@ -82,7 +100,7 @@ namespace IONetKopfrechnen.Tests
 					int n = C.GetStream().Read(B, 0, B.Length);
 					Empfangen.Append(Encoding.UTF8.GetString(B, 0, n));
 				}
-				return Empfangen.ToString().Contains(Erwartet);
+				return Regex.Matches(Empfangen.ToString(), Regex.Escape(Erwartet)).Count >= Anzahl;
 			}, Erwartet + " in " + Empfangen, ms);
 			return Empfangen.ToString();
 		}

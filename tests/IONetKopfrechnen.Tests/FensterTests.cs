@@ -1,10 +1,17 @@
+using System;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using IONetKopfrechnen;
 using Xunit;
 
 namespace IONetKopfrechnen.Tests
 {
+	// Unter Mono kehrt Application.DoEvents nicht mehr zurück, sobald die Einzelspieler-Seite einmal gezeigt
+	// wurde und eine Runde mit Spielern das nun verborgene Bild neu zeichnet. Darum laufen die Runden mit
+	// Spielern ("ClientSpiel...") vor den Einzelspieler-Tests.
 	[Collection("Fenster")]
+	[TestCaseOrderer("IONetKopfrechnen.Tests.NachName", "IONetKopfrechnen.Tests")]
 	public class FensterTests
 	{
 		Fenster F;
@@ -29,12 +36,209 @@ namespace IONetKopfrechnen.Tests
 		}
 		
 		[Fact]
-		public void BeispielKnopfZeigtZehnAufgaben()
+		public void BeispielKnopfZeigtZehnAufgabenNachDenEinstellungen()
 		{
+			Einstellen(1, "Addition", false);
 			string Vorher = F.AufUI(() => F.Teil<TextBox>("tFeedback").Text);
 			F.Klick("bTest");
 			string Neu = F.AufUI(() => F.Teil<TextBox>("tFeedback").Text).Substring(Vorher.Length);
-			Assert.Equal(10, System.Text.RegularExpressions.Regex.Matches(Neu, "^QUESTION\\|", System.Text.RegularExpressions.RegexOptions.Multiline).Count);
+			Assert.Equal(10, Regex.Matches(Neu, "^QUESTION\\|", RegexOptions.Multiline).Count);
+			Assert.Equal(10, Regex.Matches(Neu, "^QUESTION\\|\\d \\+ \\d\\|0\\|0\\|\\d+\\r?$", RegexOptions.Multiline).Count);
+		}
+		
+		// Kurze Runden: je Aufgabe 1 s und 1 s für die Lösung, nur ein Aufgabentyp, Schwierigkeit 1
+		void Einstellen(int Anzahl, string Typ, bool Nullen)
+		{
+			F.AufUI(() => {
+				F.Teil<NumericUpDown>("nAnzahl").Value = Anzahl;
+				F.Teil<NumericUpDown>("nZeit").Value = 1;
+				F.Teil<NumericUpDown>("nZeit2").Value = 1;
+				F.Teil<NumericUpDown>("nSchwierigkeit").Value = 1;
+				F.Teil<CheckBox>("cBrueche").Checked = false;
+				F.Teil<CheckBox>("cNegative").Checked = false;
+				F.Teil<CheckBox>("cDezimalzahlen").Checked = false;
+				F.Teil<CheckBox>("cNullenDran").Checked = Nullen;
+				foreach (ListViewItem I in F.Teil<ListView>("listAufgabenTypen").Items) I.Checked = I.Text == Typ;
+			});
+		}
+		
+		// Unter Mono verhakt sich das Rollen der Feedback-Box auf dem UI-Thread mit Application.DoEvents
+		// in den Zeichen-Threads von EinzelSpieler. Darum rollt sie während einer Runde nicht, und die
+		// Auswertung danach wird beendet, bevor der nächste Test schreibt.
+		IAsyncResult Starte()
+		{
+			F.AufUI(() => IOTools.FeedBacker.FeedBackLeeren());
+			// "Spiel Start" kehrt erst nach der Runde zurück
+			return F.Form.BeginInvoke((Action)(() => F.Teil<Button>("bSpielStart").PerformClick()));
+		}
+		
+		void WarteAufsEnde(IAsyncResult Runde)
+		{
+			Assert.True(Runde.AsyncWaitHandle.WaitOne(40000), "Die Runde endet nicht.");
+			F.Form.EndInvoke(Runde);
+			EinzelSpieler.derZustand = EinzelSpieler.Zustand.VorDemSpiel;
+			EinzelSpieler.AuswertungsDienst.Join(5000);
+		}
+		
+		string[] Rangliste()
+		{
+			return F.AufUI(() => F.Teil<ListView>("SpielerListe").Items.Cast<ListViewItem>()
+				.Select(I => String.Join(" ", I.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(U => U.Text))).ToArray());
+		}
+		
+		static bool Angemeldet(string Name)
+		{
+			return Klient.FindeSpieler((System.Collections.ArrayList)SRVmain.Klienten.Clone(), Name) != null;
+		}
+		
+		[Fact]
+		public void NetzNamenRanglisteTrennenUndAbgebrocheneVerbindung()
+		{
+			Fenster.Warte(() => SRVmain.Klienten.Count == 0, "keine Spieler von vorher");
+			// Mono sortiert eine ListView erst, wenn sie gezeigt wurde
+			F.AufUI(() => F.Teil<TabControl>("tabHaupt").SelectedIndex = 1);
+			// nacheinander: der Server übergibt jede neue Verbindung über SRVmain.NeuerClientSocket
+			using (Spieler A = new Spieler())
+			{
+				A.Sende("CONNECT|Anna;");
+				A.Warte("NAME|Anna;");
+				Spieler B = new Spieler();
+				B.Sende("CONNECT|Anna;");
+				B.Warte("NAME|Anna_2;");
+				Spieler C = new Spieler();
+				C.Sende("CONNECT| ;");
+				C.Warte("NAME|Namenlos;");
+				A.Sende("ANSWER|1|100;");
+				B.Sende("ANSWER|3|50;");
+				Fenster.Warte(() => Rangliste().SequenceEqual(new[] {"1 Anna_2 3 50", "2 Anna 1 100", "3 Namenlos 0 0"}), "Rangliste nach Richtigen");
+				C.Sende("DISCONNECT;");
+				C.Warte("DISCONNECT;");
+				C.Dispose();
+				Fenster.Warte(() => !Angemeldet("Namenlos"), "Namenlos getrennt");
+				B.Dispose();
+			}
+			// Anna und Anna_2 schließen ohne DISCONNECT
+			Fenster.Warte(() => SRVmain.Klienten.Count == 0, "abgebrochene Verbindungen entfernt");
+		}
+		
+		[Fact]
+		public void ClientSpielRundeSendetAufgabenUndRangliste()
+		{
+			using (Spieler S = new Spieler())
+			{
+				S.Sende("CONNECT|Rita;");
+				S.Warte("NAME|Rita;");
+				Einstellen(2, "Multiplikation", false);
+				IAsyncResult Runde = Starte();
+				S.Warte("STARTGAME;");
+				Assert.Equal(1, F.AufUI(() => F.Teil<TabControl>("tabHaupt").SelectedIndex));
+				string[] Frage = Regex.Match(S.Warte("QUESTION|"), "QUESTION\\|[^;]*;").Value.TrimEnd(';').Split('|');
+				Assert.Matches("^\\d+ · \\d+$", Frage[1]);
+				Fenster.Warte(() => F.AufUI(() => F.Teil<TextBox>("tFrageNummer").Text == "1 von 2" && F.Teil<TextBox>("tStatus").Text == Frage[1]), "Nummer und Aufgabe");
+				Fenster.Warte(() => F.AufUI(() => F.Teil<TextBox>("tAntwort").Text) == Frage[4], "Antwort");
+				S.Sende("ANSWER|1|700;");
+				string Alles = S.Warte("STOPGAME;");
+				WarteAufsEnde(Runde);
+				Assert.Equal(2, Regex.Matches(Alles, "QUESTION\\|").Count);
+				Assert.Contains("POINTS|Rita|1|700|;STOPGAME;", Alles);
+				S.Sende("DISCONNECT;");
+				S.Warte("DISCONNECT;");
+			}
+		}
+		
+		[Fact]
+		public void EinzelspielerRundeNimmtNullenAnhaengen()
+		{
+			Fenster.Warte(() => SRVmain.Klienten.Count == 0, "keine Spieler");
+			Einstellen(3, "Addition", true);
+			F.AufUI(() => AufgabenMacher.TypNullenDran = false); // "typ. Fragen zeigen" wurde nicht gedrückt
+			SRVmain.derZufall = new IOTools.Zufall(7);
+			IAsyncResult Runde = Starte();
+			Fenster.Warte(() => F.AufUI(() => F.Teil<TabControl>("tabHaupt").SelectedIndex) == 2, "Einzelspieler-Seite");
+			var Aufgaben = new System.Collections.Generic.HashSet<string>();
+			while (!Runde.IsCompleted)
+			{
+				Aufgaben.Add(EinzelSpieler.AufgabenText);
+				System.Threading.Thread.Sleep(50);
+			}
+			WarteAufsEnde(Runde);
+			Assert.Contains(Aufgaben, A => Regex.IsMatch(A, "\\d0\\b"));
+		}
+		
+		string Antworte(string Text)
+		{
+			return F.AufUI(() => {
+				F.Teil<TextBox>("tEinzelSpAntw").Text = Text;
+				F.Teil<Button>("bEinzelSpSenden").PerformClick();
+				return EinzelSpieler.LoesungTZ.T;
+			});
+		}
+		
+		[Fact]
+		public void EinzelspielerBewertetNurDieErsteAntwort()
+		{
+			F.AufUI(() => F.Teil<TabControl>("tabHaupt").SelectedIndex = 2);
+			F.AufUI(() => SRVmain.SchickeAnAlle("QUESTION|0.5 + 0.25|5000|1000|0.75"));
+			Assert.Equal("richtig", Antworte("0,75"));
+			Assert.Equal("richtig", Antworte("1"));
+			F.AufUI(() => SRVmain.SchickeAnAlle("QUESTION|2 + 2|5000|1000|4"));
+			Assert.Equal("5 war falsch", Antworte("5"));
+		}
+		
+		[Fact]
+		public void ClientSpielStoppBeendetDieRundeUndAnmeldungImSpielWirdAbgewiesen()
+		{
+			using (Spieler S = new Spieler())
+			{
+				S.Sende("CONNECT|Paul;");
+				S.Warte("NAME|Paul;");
+				Einstellen(5, "Addition", false);
+				IAsyncResult Runde = Starte();
+				S.Warte("QUESTION|");
+				using (Spieler Spaet = new Spieler())
+				{
+					Spaet.Sende("CONNECT|Spaet;");
+					Spaet.Warte("DISCONNECT;");
+				}
+				Assert.False(Angemeldet("Spaet"));
+				F.Klick("bSpielStopp");
+				S.Warte("STOPGAME;", 3000);
+				Assert.Equal("", F.AufUI(() => F.Teil<TextBox>("tFrageNummer").Text));
+				WarteAufsEnde(Runde);
+				Assert.Single(Regex.Matches(S.Empfangen.ToString(), "QUESTION\\|").Cast<Match>());
+				S.Sende("DISCONNECT;");
+				S.Warte("DISCONNECT;");
+			}
+		}
+		
+		[Fact]
+		public void PunkteResetUmbenennenUndRanglisteAusblenden()
+		{
+			using (Spieler S = new Spieler())
+			{
+				S.Sende("CONNECT|Olga;");
+				S.Warte("NAME|Olga;");
+				S.Sende("ANSWER|2|40;");
+				Fenster.Warte(() => Rangliste().SequenceEqual(new[] {"1 Olga 2 40"}), "Punkte");
+				F.Klick("bSpielNeu");
+				Assert.Equal(new[] {"1 Olga 0 0"}, Rangliste());
+				
+				F.AufUI(() => {
+					F.Teil<TabControl>("tabHaupt").SelectedIndex = 1;
+					F.Teil<ListView>("SpielerListe").Items[0].Selected = true;
+				});
+				F.Klick("bSpielerRausschmeissen");
+				string Neu = Regex.Matches(S.Warte("NAME|", 5000, 2), "NAME\\|([^;]+);")[1].Groups[1].Value;
+				Assert.NotEqual("", Neu);
+				Assert.Equal(new[] {"1 " + Neu + " 0 0"}, Rangliste());
+				
+				F.AufUI(() => F.Teil<CheckBox>("cRanglisteAus").Checked = true);
+				Assert.False(F.AufUI(() => F.Teil<ListView>("SpielerListe").Visible));
+				F.AufUI(() => F.Teil<CheckBox>("cRanglisteAus").Checked = false);
+				Assert.True(F.AufUI(() => F.Teil<ListView>("SpielerListe").Visible));
+				S.Sende("DISCONNECT;");
+				S.Warte("DISCONNECT;");
+			}
 		}
 	}
 }
