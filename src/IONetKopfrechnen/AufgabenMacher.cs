@@ -29,7 +29,7 @@ namespace IONetKopfrechnen
 		}
 		
 		// Art 'G': ganze Zahl, 'B': ganze Zahl oder Bruch, 'D': ganze Zahl oder Dezimalzahl.
-		// Ohne "Nullen anhängen" endet keine Zahl auf 0.
+		// Ohne "Nullen anhängen" endet keine ganze Zahl und keine Dezimalzahl auf 0.
 		static Zahl NeueZahl(char Art)
 		{
 			Zufall Z = SRVmain.derZufall;

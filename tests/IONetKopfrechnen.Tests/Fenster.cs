@@ -85,6 +85,15 @@ namespace IONetKopfrechnen.Tests
 		TcpClient C = new TcpClient("127.0.0.1", 13131);
 		public StringBuilder Empfangen = new StringBuilder();
 		
+		public Spieler() {}
+		
+		// meldet sich an und wartet, bis der Server den Namen bestätigt
+		public Spieler(string Name)
+		{
+			Sende("CONNECT|" + Name + ";");
+			Warte("NAME|" + Name + ";");
+		}
+		
 		public void Sende(string T)
 		{
 			byte[] B = Encoding.UTF8.GetBytes(T);

@@ -26,10 +26,8 @@ namespace IONetKopfrechnen.Tests
 			             F.AufUI(() => { var L = new System.Collections.Generic.List<string>();
 			                             foreach (ListViewItem I in F.Teil<ListView>("listAufgabenTypen").Items) L.Add(I.Text);
 			                             return L.ToArray(); }));
-			using (Spieler S = new Spieler())
+			using (Spieler S = new Spieler("Tester"))
 			{
-				S.Sende("CONNECT|Tester;");
-				Assert.Contains("NAME|Tester;", S.Warte("NAME|Tester;"));
 				S.Sende("DISCONNECT;");
 				S.Warte("DISCONNECT;");
 			}
@@ -98,10 +96,8 @@ namespace IONetKopfrechnen.Tests
 			// Mono sortiert eine ListView erst, wenn sie gezeigt wurde
 			F.AufUI(() => F.Teil<TabControl>("tabHaupt").SelectedIndex = 1);
 			// nacheinander: der Server übergibt jede neue Verbindung über SRVmain.NeuerClientSocket
-			using (Spieler A = new Spieler())
+			using (Spieler A = new Spieler("Anna"))
 			{
-				A.Sende("CONNECT|Anna;");
-				A.Warte("NAME|Anna;");
 				Spieler B = new Spieler();
 				B.Sende("CONNECT|Anna;");
 				B.Warte("NAME|Anna_2;");
@@ -124,10 +120,8 @@ namespace IONetKopfrechnen.Tests
 		[Fact]
 		public void ClientSpielRundeSendetAufgabenUndRangliste()
 		{
-			using (Spieler S = new Spieler())
+			using (Spieler S = new Spieler("Rita"))
 			{
-				S.Sende("CONNECT|Rita;");
-				S.Warte("NAME|Rita;");
 				Einstellen(2, "Multiplikation", false);
 				IAsyncResult Runde = Starte();
 				S.Warte("STARTGAME;");
@@ -188,10 +182,8 @@ namespace IONetKopfrechnen.Tests
 		[Fact]
 		public void ClientSpielStoppBeendetDieRundeUndAnmeldungImSpielWirdAbgewiesen()
 		{
-			using (Spieler S = new Spieler())
+			using (Spieler S = new Spieler("Paul"))
 			{
-				S.Sende("CONNECT|Paul;");
-				S.Warte("NAME|Paul;");
 				Einstellen(5, "Addition", false);
 				IAsyncResult Runde = Starte();
 				S.Warte("QUESTION|");
@@ -214,10 +206,8 @@ namespace IONetKopfrechnen.Tests
 		[Fact]
 		public void PunkteResetUmbenennenUndRanglisteAusblenden()
 		{
-			using (Spieler S = new Spieler())
+			using (Spieler S = new Spieler("Olga"))
 			{
-				S.Sende("CONNECT|Olga;");
-				S.Warte("NAME|Olga;");
 				S.Sende("ANSWER|2|40;");
 				Fenster.Warte(() => Rangliste().SequenceEqual(new[] {"1 Olga 2 40"}), "Punkte");
 				F.Klick("bSpielNeu");
