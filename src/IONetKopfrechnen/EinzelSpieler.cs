@@ -40,6 +40,8 @@ namespace IONetKopfrechnen
 		
 		public static void MachSachen()
 		{
+			// erst zeichnen, wenn die Auswertung der letzten Runde mit dasBild fertig ist
+			if (AuswertungsDienst != null) AuswertungsDienst.Join();
 			while (derZustand==Zustand.ImSpiel) {
 				ArrayList Liste;
 				try{Liste = new ArrayList(Nachrichten);}catch{Liste=null;}
@@ -58,7 +60,8 @@ namespace IONetKopfrechnen
 					Zeichner.ZeigeRestzeit(dasBild,1-(AufgabenZeitStopp - DateTime.Now).TotalMilliseconds/AufgabenZeitDauer);
 				}
 				dasBild.Refresh();
-				Application.DoEvents();
+				// kein DoEvents auf diesem Thread: unter Mono verhakt es sich mit dem UI-Thread; die Pause lässt dem UI-Thread Zeit
+				Thread.Sleep(20);
 			};
 		}
 		
@@ -72,6 +75,8 @@ namespace IONetKopfrechnen
 		
 		public static void ZeigeDieAuswertung()
 		{
+			// erst zeichnen, wenn der Spielablauf mit dasBild fertig ist
+			if (SpielAblaufDienst != null) SpielAblaufDienst.Join();
 			ArrayList Liste = new ArrayList();
 			string Aufgabenzeile= "";
 			int Zeile=0;
@@ -123,7 +128,7 @@ namespace IONetKopfrechnen
 					
 				}
 				dasBild.Refresh();
-				Application.DoEvents();
+				Thread.Sleep(20); // wie in MachSachen
 			};
 		}	
 		

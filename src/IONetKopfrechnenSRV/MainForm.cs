@@ -31,6 +31,12 @@ namespace IONetKopfrechnenSRV
 			IOTools.FeedBacker.SetFeedbackBox(tFeedback);
 			IOTools.FeedBacker.SetStatusBox(tStatus);
 			
+			// Mono's InvokeRequired is false for a control without a handle, and its ListView sorts only
+			// with one. The boxes on the hidden tabs get their handles now, so calls from other threads
+			// are marshalled to this thread and the ranking sorts before its tab was shown.
+			IntPtr Griff = picBox.Handle;
+			Griff = SpielerListe.Handle;
+			
 			//Initialisierung Bild------------------------------
 			dasBild.Initialisiere(picBox,0,0, picBox.Width-1, picBox.Height-1);
 			dasBild.G.Clear(Color.Black);

@@ -66,10 +66,11 @@ namespace IOTools
         public void Refresh()
         {
             // Controls must be touched on their own UI thread, so calls from other threads are
-            // marshalled there and re-enter this method.
+            // marshalled there and only repaint: a DoEvents inside the call could run a queued click
+            // such as "Spiel Start", and the calling thread would wait until that handler ends.
             if (_PB.InvokeRequired)
             {
-                SichererRufDelegat SRD = new SichererRufDelegat(this.Refresh);
+                SichererRufDelegat SRD = new SichererRufDelegat(delegate { _PB.Image = BitMp; _PB.Refresh(); });
                 _PB.Invoke(SRD, null);
             }
             else

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
@@ -10,8 +9,6 @@ using System.Windows.Forms;
 using IONetKopfrechnen;
 using IONetKopfrechnenSRV;
 using Xunit;
-using Xunit.Abstractions;
-using Xunit.Sdk;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -48,8 +45,14 @@ namespace IONetKopfrechnen.Tests
 			return (T)Form.Controls.Find(Name, true)[0];
 		}
 		
-		public void AufUI(Action A) { Form.Invoke(A); }
-		public R AufUI<R>(Func<R> F) { return (R)Form.Invoke(F); }
+		// wartet höchstens 20 s auf den UI-Thread, damit ein hängendes Fenster den Test scheitern lässt
+		public R AufUI<R>(Func<R> F)
+		{
+			IAsyncResult E = Form.BeginInvoke(F);
+			if (!E.AsyncWaitHandle.WaitOne(20000)) throw new TimeoutException("Der UI-Thread antwortet nicht.");
+			return (R)Form.EndInvoke(E);
+		}
+		public void AufUI(Action A) { AufUI(() => { A(); return 0; }); }
 		public void Klick(string Name) { AufUI(() => Teil<Button>(Name).PerformClick()); }
 		
 		public static void Warte(Func<bool> Bedingung, string Was, int ms = 20000)
@@ -60,17 +63,6 @@ namespace IONetKopfrechnen.Tests
 				if (DateTime.Now > Ende) throw new TimeoutException("Nicht eingetreten: " + Was);
 				Thread.Sleep(20);
 			}
-		}
-	}
-	
-	/// <summary>
-	/// Ordnet die Tests einer Klasse nach ihrem Namen.
-	/// </summary>
-	public class NachName : ITestCaseOrderer
-	{
-		public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> Faelle) where T : ITestCase
-		{
-			return Faelle.OrderBy(Fall => Fall.TestMethod.Method.Name);
 		}
 	}
 	

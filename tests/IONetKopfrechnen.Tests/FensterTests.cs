@@ -1,17 +1,14 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using IONetKopfrechnen;
 using Xunit;
 
 namespace IONetKopfrechnen.Tests
 {
-	// Unter Mono kehrt Application.DoEvents nicht mehr zurück, sobald die Einzelspieler-Seite einmal gezeigt
-	// wurde und eine Runde mit Spielern das nun verborgene Bild neu zeichnet. Darum laufen die Runden mit
-	// Spielern ("ClientSpiel...") vor den Einzelspieler-Tests.
 	[Collection("Fenster")]
-	[TestCaseOrderer("IONetKopfrechnen.Tests.NachName", "IONetKopfrechnen.Tests")]
 	public class FensterTests
 	{
 		Fenster F;
@@ -60,22 +57,19 @@ namespace IONetKopfrechnen.Tests
 			});
 		}
 		
-		// Unter Mono verhakt sich das Rollen der Feedback-Box auf dem UI-Thread mit Application.DoEvents
-		// in den Zeichen-Threads von EinzelSpieler. Darum rollt sie während einer Runde nicht, und die
-		// Auswertung danach wird beendet, bevor der nächste Test schreibt.
 		IAsyncResult Starte()
 		{
-			F.AufUI(() => IOTools.FeedBacker.FeedBackLeeren());
 			// "Spiel Start" kehrt erst nach der Runde zurück
-			return F.Form.BeginInvoke((Action)(() => F.Teil<Button>("bSpielStart").PerformClick()));
+			IAsyncResult Runde = F.Form.BeginInvoke((Action)(() => F.Teil<Button>("bSpielStart").PerformClick()));
+			// dabei rollt die Feedback-Box, wie bei einer Klasse voller Spieler
+			new Thread(() => { for (int i = 0; i < 300 && !Runde.IsCompleted; i++) IOTools.FeedBacker.FeedBack("REC. (Klasse): ANSWER"); }) { IsBackground = true }.Start();
+			return Runde;
 		}
 		
 		void WarteAufsEnde(IAsyncResult Runde)
 		{
 			Assert.True(Runde.AsyncWaitHandle.WaitOne(40000), "Die Runde endet nicht.");
 			F.Form.EndInvoke(Runde);
-			EinzelSpieler.derZustand = EinzelSpieler.Zustand.VorDemSpiel;
-			EinzelSpieler.AuswertungsDienst.Join(5000);
 		}
 		
 		string[] Rangliste()
@@ -93,8 +87,6 @@ namespace IONetKopfrechnen.Tests
 		public void NetzNamenRanglisteTrennenUndAbgebrocheneVerbindung()
 		{
 			Fenster.Warte(() => SRVmain.Klienten.Count == 0, "keine Spieler von vorher");
-			// Mono sortiert eine ListView erst, wenn sie gezeigt wurde
-			F.AufUI(() => F.Teil<TabControl>("tabHaupt").SelectedIndex = 1);
 			// nacheinander: der Server übergibt jede neue Verbindung über SRVmain.NeuerClientSocket
 			using (Spieler A = new Spieler("Anna"))
 			{
@@ -118,8 +110,12 @@ namespace IONetKopfrechnen.Tests
 		}
 		
 		[Fact]
-		public void ClientSpielRundeSendetAufgabenUndRangliste()
+		public void ClientSpielRundeGleichNachEinerEinzelspielerRunde()
 		{
+			// erst eine kurze Einzelspieler-Runde; ihre Auswertung läuft noch, wenn die Runde mit Rita beginnt
+			Fenster.Warte(() => SRVmain.Klienten.Count == 0, "keine Spieler");
+			Einstellen(1, "Multiplikation", false);
+			WarteAufsEnde(Starte());
 			using (Spieler S = new Spieler("Rita"))
 			{
 				Einstellen(2, "Multiplikation", false);
@@ -141,21 +137,39 @@ namespace IONetKopfrechnen.Tests
 		}
 		
 		[Fact]
-		public void EinzelspielerRundeNimmtNullenAnhaengen()
+		public void EinzelspielerRundeGleichNachEinerClientRundeZeichnetUndNimmtNullenAnhaengen()
 		{
+			// erst eine kurze Runde mit Ida; ihre Auswertung läuft noch, wenn die Einzelspieler-Runde beginnt
+			using (Spieler S = new Spieler("Ida"))
+			{
+				Einstellen(1, "Addition", false);
+				WarteAufsEnde(Starte());
+				S.Sende("DISCONNECT;");
+				S.Warte("DISCONNECT;");
+			}
 			Fenster.Warte(() => SRVmain.Klienten.Count == 0, "keine Spieler");
 			Einstellen(3, "Addition", true);
 			F.AufUI(() => AufgabenMacher.TypNullenDran = false); // "typ. Fragen zeigen" wurde nicht gedrückt
 			SRVmain.derZufall = new IOTools.Zufall(7);
-			IAsyncResult Runde = Starte();
-			Fenster.Warte(() => F.AufUI(() => F.Teil<TabControl>("tabHaupt").SelectedIndex) == 2, "Einzelspieler-Seite");
+			// Die Lehrkraft sieht der Auswertung zu und drückt "Spiel Start", während eines ihrer Bilder gezeichnet wird.
+			IAsyncResult Runde = null;
+			int Bilder = 0;
+			PaintEventHandler Zaehle = (s, e) => { if (++Bilder == 3) Runde = Starte(); };
+			F.AufUI(() => {
+				F.Teil<PictureBox>("picBox").Paint += Zaehle;
+				F.Teil<TabControl>("tabHaupt").SelectedIndex = 2;
+			});
+			Fenster.Warte(() => Runde != null, "Bilder der Auswertung");
 			var Aufgaben = new System.Collections.Generic.HashSet<string>();
 			while (!Runde.IsCompleted)
 			{
 				Aufgaben.Add(EinzelSpieler.AufgabenText);
-				System.Threading.Thread.Sleep(50);
+				Thread.Sleep(50);
 			}
+			int InDerRunde = Bilder - 3;
 			WarteAufsEnde(Runde);
+			F.AufUI(() => F.Teil<PictureBox>("picBox").Paint -= Zaehle);
+			Assert.True(InDerRunde > 50, "Das Bild wurde in der Runde nur " + InDerRunde + " Mal gezeichnet.");
 			Assert.Contains(Aufgaben, A => Regex.IsMatch(A, "\\d0\\b"));
 		}
 		
@@ -206,9 +220,16 @@ namespace IONetKopfrechnen.Tests
 		[Fact]
 		public void PunkteResetUmbenennenUndRanglisteAusblenden()
 		{
+			Spieler Max = new Spieler("Max");
 			using (Spieler S = new Spieler("Olga"))
 			{
+				Max.Sende("ANSWER|1|100;");
 				S.Sende("ANSWER|2|40;");
+				// auch wenn die Seite Client-Spiel noch nie gezeigt wurde
+				Fenster.Warte(() => Rangliste().SequenceEqual(new[] {"1 Olga 2 40", "2 Max 1 100"}), "Plätze nach Richtigen");
+				Max.Sende("DISCONNECT;");
+				Max.Warte("DISCONNECT;");
+				Max.Dispose();
 				Fenster.Warte(() => Rangliste().SequenceEqual(new[] {"1 Olga 2 40"}), "Punkte");
 				F.Klick("bSpielNeu");
 				Assert.Equal(new[] {"1 Olga 0 0"}, Rangliste());
