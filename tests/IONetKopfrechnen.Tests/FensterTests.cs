@@ -61,8 +61,7 @@ namespace IONetKopfrechnen.Tests
 		{
 			// "Spiel Start" kehrt erst nach der Runde zurück
 			IAsyncResult Runde = F.Form.BeginInvoke((Action)(() => F.Teil<Button>("bSpielStart").PerformClick()));
-			// dabei rollt die Feedback-Box, wie bei einer Klasse voller Spieler
-			new Thread(() => { for (int i = 0; i < 300 && !Runde.IsCompleted; i++) IOTools.FeedBacker.FeedBack("REC. (Klasse): ANSWER"); }) { IsBackground = true }.Start();
+			Rolle(() => !Runde.IsCompleted);
 			return Runde;
 		}
 		
@@ -70,6 +69,17 @@ namespace IONetKopfrechnen.Tests
 		{
 			Assert.True(Runde.AsyncWaitHandle.WaitOne(40000), "Die Runde endet nicht.");
 			F.Form.EndInvoke(Runde);
+			// auch während der Auswertung
+			Assert.True(Rolle(() => true).Join(20000), "Die Feedback-Box hängt.");
+		}
+		
+		// Die Feedback-Box rollt wie bei einer Klasse voller Spieler: bis zu 300 Zeilen, solange Weiter() gilt
+		static Thread Rolle(Func<bool> Weiter)
+		{
+			Thread T = new Thread(() => { for (int i = 0; i < 300 && Weiter(); i++) IOTools.FeedBacker.FeedBack("REC. (Klasse): ANSWER"); });
+			T.IsBackground = true;
+			T.Start();
+			return T;
 		}
 		
 		string[] Rangliste()
