@@ -18,7 +18,7 @@ namespace IONetKopfrechnen
 		public static Thread SpielAblaufDienst;
 		public static Thread AuswertungsDienst;
 		
-		public static ArrayList Nachrichten = new ArrayList();
+		public static ArrayList Nachrichten = ArrayList.Synchronized(new ArrayList()); // der Zeichen-Thread entfernt, Server und Fenster fügen hinzu
 		public static DateTime NachrichtenStartZeit;
 		public static TextZoomer LoesungTZ;
 		public static string Rangliste="";
@@ -44,7 +44,7 @@ namespace IONetKopfrechnen
 			if (AuswertungsDienst != null) AuswertungsDienst.Join();
 			while (derZustand==Zustand.ImSpiel) {
 				ArrayList Liste;
-				try{Liste = new ArrayList(Nachrichten);}catch{Liste=null;}
+				try{Liste = new ArrayList(Nachrichten.ToArray());}catch{Liste=null;}
 				dasBild.G.Clear(Color.Black);
 				
 				foreach(TextZoomer tz in Liste) {
@@ -103,7 +103,7 @@ namespace IONetKopfrechnen
 								PuffArr[i] + " mit " + PuffArr[i+1] + " Richtigen und " + 
 								PuffArr[i+2] + " Zeitbonus";
 
-				Zeile = (int)dasBild.G.MeasureString(Aufgabenzeile, new Font("Arial",SchriftGroesse)).Width;
+				using (Font Schrift = new Font("Arial",SchriftGroesse)) Zeile = (int)dasBild.G.MeasureString(Aufgabenzeile, Schrift).Width;
 
 				Liste.Add(new TextZoomer(Aufgabenzeile,
 							BildBreite/2,

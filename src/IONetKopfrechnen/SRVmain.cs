@@ -66,7 +66,7 @@ namespace IONetKopfrechnen
           	if (Xkl.Substring(0,1)!="-") Xl = long.Parse(Xkl.Replace(Trenner,""));
           	if (Ykl.Substring(0,1)!="-") Yl = long.Parse(Ykl.Replace(Trenner,""));
           	if (Xl>Yl) return Multiplikator;
-          	else if (Xl==Yl) return 0;
+          	else if (Xl==Yl) return (Spalte+1 < ((ListViewItem)x).SubItems.Count) ? new Sortierer(Spalte+1, Text, Multiplikator==1).Compare(x, y) : 0; // Gleichstand: die Spalte rechts daneben entscheidet
           	else return -1*Multiplikator;
           }
         }
@@ -103,7 +103,7 @@ namespace IONetKopfrechnen
 			} else
 			{
 				dieListe.Items.Clear();
-				foreach (Klient A in Klienten)
+				foreach (Klient A in Klienten.ToArray())
 				{
 					dieListe.Items.Add(new ListViewItem(new string[] {"0",A.derSpielerName,A.RichtigeLoesungen.ToString(),A.ZeitBonus.ToString()}));
 				}
@@ -166,7 +166,7 @@ namespace IONetKopfrechnen
 		public static void BeendeServer()
 		{
 			derZustand = Zustand.NachDemSpiel;
-			foreach (Klient o in Klienten)
+			foreach (Klient o in Klienten.ToArray())
 			{
 				SchickeAnKlient(o,"SERVERDISCONNECT");
 				o.derKlientenSocket.Close();
@@ -214,7 +214,7 @@ namespace IONetKopfrechnen
 		{
 			byte[] Meld = Encoding.UTF8.GetBytes(T + ";");
 			
-				foreach (Klient O in Klienten)
+				foreach (Klient O in Klienten.ToArray())
 					SchickeAnKlient(O, Meld);
 				
 			EinzelSpieler.BearbeiteServerBefehl(T);
@@ -238,7 +238,7 @@ namespace IONetKopfrechnen
 				Wortwart[1] = Wortwart[1].Trim();
 				if (Wortwart[1] == "") Wortwart[1]="Namenlos";
 				bool Doppelt = false;
-				foreach (Klient O in Klienten)
+				foreach (Klient O in Klienten.ToArray())
 				{
 					if (O.derSpielerName == Wortwart[1]) Doppelt = true;
 				}
@@ -266,13 +266,13 @@ namespace IONetKopfrechnen
 			return true;
 		}
 		 
-		public static void DienstFuerKlient()
+		public static void DienstFuerKlient(object So)
 		{
 			bool Klappts = true;
 			string Puffer = "";
 			string[] Puffarr;
-			Socket derKlientenSocket=NeuerClientSocket;
-			Klient derNeueKlient = new Klient("NochOhneName", NeuerClientDienst, derKlientenSocket);
+			Socket derKlientenSocket=(Socket)So;
+			Klient derNeueKlient = new Klient("NochOhneName", Thread.CurrentThread, derKlientenSocket);
 			while (Klappts==true) {
 				try {
 					byte[] Buffer = new byte[1024];
@@ -309,7 +309,7 @@ namespace IONetKopfrechnen
 					Socket derKlientenSocket = Mein.AcceptSocket();
 					NeuerClientSocket = derKlientenSocket;
 					NeuerClientDienst = new Thread(DienstFuerKlient);
-					NeuerClientDienst.Start();
+					NeuerClientDienst.Start(derKlientenSocket);
 					FeedBacker.FeedBack("Verbindung hergestellt", FeedBacker.ZeitStempel.Uhrzeit);
 				}catch{
 					FeedBacker.FeedBack("Fehler bei Verbindungsaufbau", FeedBacker.ZeitStempel.Uhrzeit);
@@ -319,7 +319,7 @@ namespace IONetKopfrechnen
 		
 		public static void StartServer()
 		{
-			Klienten = new ArrayList();
+			Klienten = ArrayList.Synchronized(new ArrayList()); // Klienten-Threads melden an und ab, während andere die Liste durchgehen
 			Verbinder = new Thread(WarteAufVerbindungen);
 			Verbinder.Start();
 			

@@ -71,10 +71,13 @@ namespace IONetKopfrechnen
 				SwB = (int)(2*(1-Wetter)*mittelF.B + 2*(Wetter-0.5)*nachF.B);
 				SwS = (float)(2*(1-Wetter)*mittelS + 2*(Wetter-0.5)*nachS);
 			}
+			BuersteA.Dispose();
 			BuersteA = new SolidBrush(Color.FromArgb(SwR,SwG,SwB));
-			float X = B.G.MeasureString(T, new Font("Arial",SwS)).Width/2;
-			float Y = B.G.MeasureString(T, new Font("Arial",SwS)).Height/2;
-			B.G.DrawString(T, new Font("Arial",SwS), BuersteA, B.S.pX(SwX)-X, B.S.pY(SwY)-Y);
+			Font Schrift = new Font("Arial",SwS);
+			float X = B.G.MeasureString(T, Schrift).Width/2;
+			float Y = B.G.MeasureString(T, Schrift).Height/2;
+			B.G.DrawString(T, Schrift, BuersteA, B.S.pX(SwX)-X, B.S.pY(SwY)-Y);
+			Schrift.Dispose();
 		}
 		
 	}

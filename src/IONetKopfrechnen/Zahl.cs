@@ -172,11 +172,16 @@ namespace IONetKopfrechnen
         /// </summary>
         public void KehrbrucheDich()
         {
-            // The denominator may end up zero or negative here, since neither the zero rule nor
-            // the sign rule is applied after the swap.
+            // The sign rule is applied after the swap. A zero numerator still leaves a zero
+            // denominator, as the zero rule is not applied.
             long temp = _zaehler;
             _zaehler = _nenner;
             _nenner = temp;
+            if (_nenner < 0)
+            {
+                _nenner = -_nenner;
+                _zaehler = -_zaehler;
+            }
         }
 
         /// <summary>
@@ -423,9 +428,9 @@ namespace IONetKopfrechnen
                         (long)Math.Pow(a._nenner, -b.Wert)
                     );
                     _Z.KuerzeDich();
-                    // The fraction is inverted after reducing because x^(-k) = 1/x^k. A zero
-                    // numerator leaves a zero denominator.
-                    _Z.KehrbrucheDich();
+                    // The fraction is inverted after reducing because x^(-k) = 1/x^k. Zero is not
+                    // inverted, so 0^x = 0 as documented above.
+                    if (_Z._zaehler != 0) _Z.KehrbrucheDich();
                     return _Z;
                 }
                 else
@@ -459,7 +464,7 @@ namespace IONetKopfrechnen
                         (long)Math.Pow(a._nenner, -b)
                     );
                     _Z.KuerzeDich();
-                    _Z.KehrbrucheDich();
+                    if (_Z._zaehler != 0) _Z.KehrbrucheDich(); // 0^x = 0
                     return _Z;
                 }
                 else

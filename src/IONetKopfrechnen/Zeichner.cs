@@ -47,6 +47,7 @@ namespace IONetKopfrechnen
 
             }
             catch { }
+            Restzeitst.Dispose();
         }
     }
 }

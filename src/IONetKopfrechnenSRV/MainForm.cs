@@ -153,7 +153,7 @@ namespace IONetKopfrechnenSRV
 			// Setting the state back to VorDemSpiel together with the per-client reset is what
 			// makes this a score reset. The live ranking is then redrawn.
 			IONetKopfrechnen.SRVmain.derZustand=IONetKopfrechnen.SRVmain.Zustand.VorDemSpiel;
-			foreach (IONetKopfrechnen.Klient k in IONetKopfrechnen.SRVmain.Klienten)
+			foreach (IONetKopfrechnen.Klient k in IONetKopfrechnen.SRVmain.Klienten.ToArray())
 			{
 				k.Resetten();
 			}
@@ -176,7 +176,7 @@ namespace IONetKopfrechnenSRV
 				
 				bool gibtEsSchon=false;
 				
-				foreach (IONetKopfrechnen.Klient k in IONetKopfrechnen.SRVmain.Klienten)
+				foreach (IONetKopfrechnen.Klient k in IONetKopfrechnen.SRVmain.Klienten.ToArray())
 				{
 					if (k.derSpielerName==neuname) gibtEsSchon=true;
 				}
@@ -186,7 +186,7 @@ namespace IONetKopfrechnenSRV
 						neuname=neuname+"_"+zaelh;
 						zaelh++;
 						gibtEsSchon=false;
-						foreach (IONetKopfrechnen.Klient k in IONetKopfrechnen.SRVmain.Klienten)
+						foreach (IONetKopfrechnen.Klient k in IONetKopfrechnen.SRVmain.Klienten.ToArray())
 						{
 							if (k.derSpielerName==neuname) gibtEsSchon=true;
 						}
@@ -195,7 +195,7 @@ namespace IONetKopfrechnenSRV
 				// Clients are matched by the name in column 1 of the selected row. Every client
 				// whose name equals that text gets the "NAME|" message and the new name. The
 				// message is sent before the local name changes.
-				foreach (IONetKopfrechnen.Klient k in IONetKopfrechnen.SRVmain.Klienten)
+				foreach (IONetKopfrechnen.Klient k in IONetKopfrechnen.SRVmain.Klienten.ToArray())
 				{
 					if (k.derSpielerName==SpielerListe.SelectedItems[0].SubItems[1].Text)
 					{	

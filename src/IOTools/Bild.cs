@@ -170,7 +170,7 @@ namespace IOTools
                 return false;
 
             // Use the save method that includes an ImageCodecInfo and EncoderParameters object
-            im.Save(pfad, jpgEncoder, encoderParams);
+            using (encoderParams) im.Save(pfad, jpgEncoder, encoderParams);
             // Save throws on a bad path or an I/O error; the false return only covers a missing
             // JPEG encoder.
             return true;

@@ -56,10 +56,9 @@ namespace IOTools
         {
             if (w)
             {
-                double AnfangsZeit = DateTime.Now.TimeOfDay.TotalMilliseconds;
-                // Time of day wraps at midnight, so a wait that spans midnight becomes a negative
-                // difference and runs until the clock catches up past ms.
-                while (DateTime.Now.TimeOfDay.TotalMilliseconds - AnfangsZeit <= ms)
+                DateTime AnfangsZeit = DateTime.Now;
+                // The full date and time are compared, so a wait that spans midnight ends on time.
+                while ((DateTime.Now - AnfangsZeit).TotalMilliseconds <= ms)
                 {
                     Application.DoEvents(); // damit der Windows Botschafts-Dienst arbeiten kann
                 }
@@ -87,9 +86,8 @@ namespace IOTools
         /// <param name="s">Verzögerungswert in Sekunden</param>
         public static void RestZeitAngebenSlow(string h, double f, RestZeitAngabe a, double s)
         {
-            // The time-of-day difference goes negative after midnight, so output is suppressed
-            // until the clock passes the last timestamp again.
-            if (DateTime.Now.TimeOfDay.TotalSeconds - restzeitU.TimeOfDay.TotalSeconds >= s)
+            // The full date and time are compared, so the output goes on past midnight.
+            if ((DateTime.Now - restzeitU).TotalSeconds >= s)
             {
                 RestZeitAngeben(h, f, a);
                 restzeitU = DateTime.Now;
@@ -104,8 +102,9 @@ namespace IOTools
         public static void RestZeitAngeben(string h, double f, RestZeitAngabe a)
         {
             string t = h;
+            if (S == null) return;
             // Below 0.5% progress, the ratio (1-f)/f is very large and unreliable, so only dots
-            // are shown. This line also throws if the status box was never set.
+            // are shown.
             if (f < 0.005) S.Text = t + "...";
             else
             {
@@ -205,7 +204,8 @@ namespace IOTools
             // as in yyyy-MM-dd_HH-mm-ss_Log.txt. Two starts within one second would target the
             // same file.
             B += DateTime.Now.Hour.ToString("00") + "-" + DateTime.Now.Minute.ToString("00") + "-" + DateTime.Now.Second.ToString("00") + "_Log.txt";
-            // Any writer that is already open is replaced without being closed.
+            // A writer that is already open is closed first.
+            LogSchliessen();
             SCH = new StreamWriter(B);
             SCH.WriteLine(DateTime.Now.Year.ToString("0000") + "-" + DateTime.Now.Month.ToString("00") + "-" + DateTime.Now.Day.ToString("00") + " " + DateTime.Now.ToLongTimeString() + " Log erstellt.");
         }
@@ -261,7 +261,7 @@ namespace IOTools
         /// <param name="s">Zeit bis wann der Ticker wieder laufen soll</param>
         public static void TickSlow(string t, double s)
         {
-            if (DateTime.Now.TimeOfDay.TotalSeconds - tickerU.TimeOfDay.TotalSeconds >= s)
+            if ((DateTime.Now - tickerU).TotalSeconds >= s)
             {
                 Tick(t);
                 tickerU = DateTime.Now;
@@ -277,9 +277,8 @@ namespace IOTools
         public static void Fortschritt(double w)
         {
             if (SB == null) return;
-            // SB.Value throws if w is outside 0..1. The result is measured from 0, not offset by
-            // Minimum.
-            SB.Value = checked((int)(w * (SB.Maximum - SB.Minimum)));
+            // SB.Value throws if w is outside 0..1. The result is offset by Minimum.
+            SB.Value = checked((int)(SB.Minimum + w * (SB.Maximum - SB.Minimum)));
         }
 
         /// <summary>

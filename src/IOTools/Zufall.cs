@@ -302,7 +302,7 @@ namespace IOTools
             {
                 // Each interval has width (MaxWert - MinWert) / IntervallAnzahl. Values below
                 // MinWert, or values equal to or above MaxWert, fall outside and are not counted.
-                Zielintervall = checked((int)((Daten[i] - MinWert) / ((MaxWert - MinWert) / IntervallAnzahl)));
+                Zielintervall = checked((int)Math.Floor((Daten[i] - MinWert) / ((MaxWert - MinWert) / IntervallAnzahl)));
                 if (Zielintervall >= 0 && Zielintervall < IntervallAnzahl)
                     ZielIntervalle[Zielintervall]++;
             }

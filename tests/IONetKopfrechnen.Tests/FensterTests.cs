@@ -97,13 +97,12 @@ namespace IONetKopfrechnen.Tests
 		public void NetzNamenRanglisteTrennenUndAbgebrocheneVerbindung()
 		{
 			Fenster.Warte(() => SRVmain.Klienten.Count == 0, "keine Spieler von vorher");
-			// nacheinander: der Server übergibt jede neue Verbindung über SRVmain.NeuerClientSocket
 			using (Spieler A = new Spieler("Anna"))
 			{
-				Spieler B = new Spieler();
+				// B und C verbinden sich gleich nacheinander
+				Spieler B = new Spieler(), C = new Spieler();
 				B.Sende("CONNECT|Anna;");
 				B.Warte("NAME|Anna_2;");
-				Spieler C = new Spieler();
 				C.Sende("CONNECT| ;");
 				C.Warte("NAME|Namenlos;");
 				A.Sende("ANSWER|1|100;");
@@ -117,6 +116,26 @@ namespace IONetKopfrechnen.Tests
 			}
 			// Anna und Anna_2 schließen ohne DISCONNECT
 			Fenster.Warte(() => SRVmain.Klienten.Count == 0, "abgebrochene Verbindungen entfernt");
+			
+			// fünfmal meldet sich eine Klasse zugleich an, während die Einstellungen zu sehen sind; die eine Hälfte antwortet, die andere bricht ab
+			F.AufUI(() => F.Teil<TabControl>("tabHaupt").SelectedIndex = 0);
+			int[] Bleiben = Enumerable.Range(0, 18).Select(i => 2 * i).ToArray();
+			for (int Klassen = 0; Klassen < 5; Klassen++)
+			{
+				Spieler[] Klasse = Enumerable.Range(0, 36).Select(i => new Spieler()).ToArray();
+				try
+				{
+					for (int i = 0; i < 36; i++) Klasse[i].Sende("CONNECT|K" + i + ";");
+					for (int i = 0; i < 36; i++) Klasse[i].Warte("NAME|K" + i + ";");
+					for (int Mal = 0; Mal < 10; Mal++) foreach (int i in Bleiben) Klasse[i].Sende("ANSWER|" + i + "|" + i + ";");
+					for (int i = 1; i < 36; i += 2) Klasse[i].Dispose();
+					string[] Erwartet = Bleiben.Reverse().Select((i, Platz) => (Platz + 1) + " K" + i + " " + 10 * i + " " + 10 * i).ToArray();
+					Fenster.Warte(() => Rangliste().SequenceEqual(Erwartet), "Rangliste der Klasse");
+					foreach (int i in Bleiben) Klasse[i].Sende("DISCONNECT;");
+					foreach (int i in Bleiben) Klasse[i].Warte("DISCONNECT;");
+				} finally { foreach (Spieler K in Klasse) K.Dispose(); }
+				Fenster.Warte(() => SRVmain.Klienten.Count == 0, "alle abgemeldet");
+			}
 		}
 		
 		[Fact]

@@ -65,6 +65,9 @@ namespace IONetKopfrechnen.Tests
 			Assert.Equal("9/16", B(V ^ 2));
 			Assert.Equal("16/9", B(V ^ -2));
 			Assert.Equal("2/3", B(new Zahl(4, 9) ^ new Zahl(1, 2)));
+			// Kehrwert eines negativen Bruchs: das Vorzeichen bleibt im Zähler
+			Assert.Equal("-3/2", B(new Zahl(-2, 3) ^ -1));
+			Assert.Equal("-3/2", B(new Zahl(-2, 3) ^ new Zahl(-1, 1)));
 			Assert.Throws<OverflowException>(() => new Zahl(long.MaxValue, 1) + new Zahl(1, 1));
 		}
 	}
