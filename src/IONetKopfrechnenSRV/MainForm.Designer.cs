@@ -173,7 +173,7 @@ namespace IONetKopfrechnenSRV
 			this.bTest.TabIndex = 4;
 			this.bTest.Text = "typ. Fragen zeigen";
 			this.bTest.UseVisualStyleBackColor = true;
-			this.bTest.Click += new System.EventHandler(this.Button1Click);
+			this.bTest.Click += new System.EventHandler(this.BTestClick);
 			// 
 			// lPort
 			// 

@@ -61,7 +61,7 @@ namespace IONetKopfrechnenSRV
 			IONetKopfrechnen.AufgabenMacher.TrageTypenInListViewEin();
 		}
 		
-		void Button1Click(object sender, EventArgs e)
+		void BTestClick(object sender, EventArgs e)
 		{
 			IOTools.FeedBacker.FeedBack("------------");
 			
