@@ -56,20 +56,20 @@ namespace IONetKopfrechnen
 			
 			ZustAkt = Zustand.Fliegt;
 			
-			double Wetter = (Jetzt - StartZeit).TotalMilliseconds/(StoppZeit-StartZeit).TotalMilliseconds;
-			double SwX = (1-Wetter)*vonX + Wetter*nachX;
-			double SwY = (1-Wetter)*vonY + Wetter*nachY;
+			double Fortschritt = (Jetzt - StartZeit).TotalMilliseconds/(StoppZeit-StartZeit).TotalMilliseconds;
+			double SwX = (1-Fortschritt)*vonX + Fortschritt*nachX;
+			double SwY = (1-Fortschritt)*vonY + Fortschritt*nachY;
 			float SwS; int SwR; int SwG; int SwB;
-			if (Wetter<0.5) {
-				SwR = (int)(2*(0.5-Wetter)*vonF.R + 2*Wetter*mittelF.R);
-				SwG = (int)(2*(0.5-Wetter)*vonF.G + 2*Wetter*mittelF.G);
-				SwB = (int)(2*(0.5-Wetter)*vonF.B + 2*Wetter*mittelF.B);
-				SwS = (float)(2*(0.5-Wetter)*vonS + 2*Wetter*mittelS);
+			if (Fortschritt<0.5) {
+				SwR = (int)(2*(0.5-Fortschritt)*vonF.R + 2*Fortschritt*mittelF.R);
+				SwG = (int)(2*(0.5-Fortschritt)*vonF.G + 2*Fortschritt*mittelF.G);
+				SwB = (int)(2*(0.5-Fortschritt)*vonF.B + 2*Fortschritt*mittelF.B);
+				SwS = (float)(2*(0.5-Fortschritt)*vonS + 2*Fortschritt*mittelS);
 			}else {
-				SwR = (int)(2*(1-Wetter)*mittelF.R + 2*(Wetter-0.5)*nachF.R);
-				SwG = (int)(2*(1-Wetter)*mittelF.G + 2*(Wetter-0.5)*nachF.G);
-				SwB = (int)(2*(1-Wetter)*mittelF.B + 2*(Wetter-0.5)*nachF.B);
-				SwS = (float)(2*(1-Wetter)*mittelS + 2*(Wetter-0.5)*nachS);
+				SwR = (int)(2*(1-Fortschritt)*mittelF.R + 2*(Fortschritt-0.5)*nachF.R);
+				SwG = (int)(2*(1-Fortschritt)*mittelF.G + 2*(Fortschritt-0.5)*nachF.G);
+				SwB = (int)(2*(1-Fortschritt)*mittelF.B + 2*(Fortschritt-0.5)*nachF.B);
+				SwS = (float)(2*(1-Fortschritt)*mittelS + 2*(Fortschritt-0.5)*nachS);
 			}
 			BuersteA.Dispose();
 			BuersteA = new SolidBrush(Color.FromArgb(SwR,SwG,SwB));
