@@ -194,7 +194,7 @@ namespace IOTools
         {
             // Random.Next excludes its upper bound, so 1 is added to make MaxWert inclusive. If
             // MaxWert is int.MaxValue, the sum overflows.
-            return (int)_rnd.Next(MinWert, MaxWert + 1);
+            return _rnd.Next(MinWert, MaxWert + 1);
         }
 
         /// <summary>
@@ -210,7 +210,7 @@ namespace IOTools
         /// </returns>
         public double RatZ(double MinWert, double MaxWert)
         {
-            return (double)(_rnd.NextDouble()) * (MaxWert - MinWert) + MinWert;
+            return _rnd.NextDouble() * (MaxWert - MinWert) + MinWert;
         }
 
         /// <summary>
@@ -279,7 +279,7 @@ namespace IOTools
 
             // Betrag now equals the table length, so Next returns a valid index. If every weight
             // is 0 the table is empty and indexing throws.
-            return Gez[_rnd.Next(0, Betrag - 1 + 1)];
+            return Gez[_rnd.Next(0, Betrag)];
 
         }
 
