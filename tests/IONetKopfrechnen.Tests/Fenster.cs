@@ -74,7 +74,7 @@ namespace IONetKopfrechnen.Tests
 	/// </summary>
 	public class Spieler : IDisposable
 	{
-		TcpClient C = new TcpClient("127.0.0.1", 13131);
+		TcpClient C = new TcpClient("127.0.0.1", SRVmain.listenport);
 		public StringBuilder Empfangen = new StringBuilder();
 		
 		public Spieler() {}
