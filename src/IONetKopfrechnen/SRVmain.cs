@@ -107,8 +107,6 @@ namespace IONetKopfrechnen
 				{
 					dieListe.Items.Add(new ListViewItem(new string[] {"0",A.derSpielerName,A.RichtigeLoesungen.ToString(),A.ZeitBonus.ToString()}));
 				}
-				dieListe.ListViewItemSorter = new Sortierer(3,false, false);
-				dieListe.Sort();
 				dieListe.ListViewItemSorter = new Sortierer(2,false, false);
 				dieListe.Sort();
 				for (int i=0; i<dieListe.Items.Count; i++) dieListe.Items[i].SubItems[0].Text = (i+1).ToString();
